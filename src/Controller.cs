@@ -252,10 +252,8 @@ public static class Controller
 
 	public static void UpdateKills(int type, int units)
 	{
-		// Key is built from the prefix, its hash, the type and the type's hash. string.GetHashCode
-		// is not guaranteed stable across runtimes, so a runtime change can make saved kills
-		// unreadable.
-		string key = killsKey + killsKey.GetHashCode () + type + type.GetHashCode ();
+		// Key is built from the prefix, its hash, the type and the type's hash.
+		string key = killsKey + KeyHash (killsKey) + type + type.GetHashCode ();
 		SetValue (key, units + GetValue (key));
 	}
 
@@ -265,14 +263,14 @@ public static class Controller
 	/// </summary>
 	public static void SetAventureStars(int level, int stars)
 	{
-		string key = levelKey + levelKey.GetHashCode () + level + level.GetHashCode ();
+		string key = levelKey + KeyHash (levelKey) + level + level.GetHashCode ();
 		SetValue (key, stars);
 	}
 
 	public static void UnlockAdventure(int level)
 	{
 		if (!IsAdventureUnlocked (level)) {
-			string key = levelKey + levelKey.GetHashCode () + level + level.GetHashCode ();
+			string key = levelKey + KeyHash (levelKey) + level + level.GetHashCode ();
 			SetValue (key, -1);	
 		}
 	}
@@ -280,7 +278,7 @@ public static class Controller
 
 	public static bool IsAdventureUnlocked(int level)
 	{
-		string key = levelKey + levelKey.GetHashCode () + level + level.GetHashCode ();
+		string key = levelKey + KeyHash (levelKey) + level + level.GetHashCode ();
 		int val = GetValue (key);
 		// Level 1 is always open even with no saved value.
 		if (val != 0 || level == 1) {
@@ -293,7 +291,7 @@ public static class Controller
 
 	public static int GetLevelStars(int level)
 	{
-		string key = levelKey + levelKey.GetHashCode () + level + level.GetHashCode ();
+		string key = levelKey + KeyHash (levelKey) + level + level.GetHashCode ();
 		return GetValue (key);
 	}
 
@@ -330,8 +328,21 @@ public static class Controller
 
 	public static int GetKills(int type)
 	{
-		string key = killsKey + killsKey.GetHashCode () + type + type.GetHashCode ();
+		string key = killsKey + KeyHash (killsKey) + type + type.GetHashCode ();
 		return GetValue (key);
+	}
+
+	/// <summary>
+	/// The same number for the same key in every run, where string.GetHashCode changes with each
+	/// process.
+	/// </summary>
+	private static int KeyHash(string key)
+	{
+		int hash = 0;
+		foreach (char c in key) {
+			hash = hash * 31 + c;
+		}
+		return hash;
 	}
 
 	private static bool IsFirstRun()
