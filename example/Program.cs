@@ -29,7 +29,8 @@ public static class Program
 		Engine.scenes["Menu"] = BuildMenu;
 		Engine.scenes["Gameplay"] = BuildGameplay;
 		Application.LoadLevel ("Menu");
-		Engine.Frame (frameTime);
+		// The menu's first second, in which the ad network answers the first fetches.
+		Enter ("wait 1");
 	}
 
 	/// <summary>

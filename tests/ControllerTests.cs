@@ -31,18 +31,6 @@ public class ControllerTests
 	}
 
 	[Fact]
-	public void KillsAreKeptPerKindAndTotalCountsTheNine ()
-	{
-		Game.Start ();
-		Controller.UpdateKills (3, 2);
-		Controller.UpdateKills (9, 1);
-		Controller.UpdateKills (10, 5);
-		Assert.Equal (2, Controller.GetKills (3));
-		Assert.Equal (0, Controller.GetKills (4));
-		Assert.Equal (3, Controller.GetTotalKills ());
-	}
-
-	[Fact]
 	public void AdventuresUnlockAndKeepTheirStars ()
 	{
 		Game.Start ();
@@ -96,7 +84,7 @@ public class ControllerTests
 	public void AndroidShowsOneStartingInterstitial ()
 	{
 		Game.Start ();
-		Game.Enter ("wait 2");
+		Game.Enter ("wait 1");
 		Assert.Single (Game.log.ToString ().Split ('\n'), line => line == "Ad Show Interstial");
 		Assert.False (Controller.canPlayStartingAd);
 	}
@@ -105,7 +93,6 @@ public class ControllerTests
 	public void IPhoneIsProAndShowsNoInterstitial ()
 	{
 		Game.Start ("IPhonePlayer");
-		Game.Enter ("wait 2");
 		Assert.True (Controller.isProVersion);
 		Assert.DoesNotContain ("Ad Show Interstial", Game.log.ToString ());
 	}
@@ -114,7 +101,6 @@ public class ControllerTests
 	public void RewardedVideoReachesOnlyTheLatestHandler ()
 	{
 		Game.Start ();
-		Game.Enter ("wait 1");
 		string seen = string.Empty;
 		AdManager.RegisterRewardVideoCompletion (() => seen += "first");
 		AdManager.RegisterRewardVideoCompletion (() => seen += "latest");

@@ -79,6 +79,7 @@ public class GameplayTests
 	public void BattleIsWonWhenItsEnemiesAreDeadAndLostAtTimeOut ()
 	{
 		Game.Start ();
+		Assert.DoesNotContain ("[Battle1]", Game.Enter ("Battles", "BattlesBack"));
 		Game.Enter ("Battles", "Battle6", "wait 1");
 		Assert.Contains ("kEnemyPolarBear", Game.Attack (10));
 		Assert.Contains ("Title: Completed", Game.Attack (5));

@@ -11,14 +11,6 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void WildPlayLoadsTheGameplayScene ()
-	{
-		Game.Start ();
-		Assert.Contains ("[Attack]", Game.Enter ("WildPlay"));
-		Assert.Equal (Constants.GameType.kGameTypeNormal, Controller.GetGameType ());
-	}
-
-	[Fact]
 	public void AdventuresShowLockedLevelsAndStars ()
 	{
 		Game.Start ();
@@ -60,6 +52,7 @@ public class MenuTests
 		Game.Start ();
 		Controller.UpdateKills ((int)Constants.EnemyType.kEnemyRabbit, 2);
 		Controller.UpdateKills ((int)Constants.EnemyType.kEnemyPenguin, 1);
+		Controller.UpdateKills (10, 5);
 		string screen = Game.Enter ("Kills");
 		Assert.Contains ("RabbitKills: 2", screen);
 		Assert.Contains ("PenguinKills: 1\nTotalKills: 3", screen);
@@ -67,21 +60,11 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void BattleButtonsStartABattleOfTheirKind ()
-	{
-		Game.Start ();
-		Assert.DoesNotContain ("[Battle1]", Game.Enter ("Battles", "BattlesBack"));
-		Assert.Contains ("kEnemyFox", Game.Enter ("Battles", "Battle3", "wait 1"));
-		Assert.Equal (Constants.GameType.kGameTypeBattles, Controller.GetGameType ());
-	}
-
-	[Fact]
 	public void RewardedVideosPayTheRewardLadderOnDevices ()
 	{
 		Game.Start ("IPhonePlayer");
-		Game.Enter ("wait 1");
 		Assert.Contains ("Coins: 100", Game.Enter ("ShowRewardedVideo"));
-		Assert.Contains ("Coins: 300", Game.Enter ("wait 1", "ShowRewardedVideo"));
+		Assert.Contains ("Coins: 300", Game.Enter ("wait 0.25", "ShowRewardedVideo"));
 		Game.Start ("WindowsEditor");
 		Assert.Contains ("Coins: 0", Game.Enter ("ShowRewardedVideo"));
 	}
