@@ -31,11 +31,6 @@ namespace UnityEngine
 			all.Add (this);
 		}
 
-		public bool activeSelf
-		{
-			get { return active; }
-		}
-
 		public bool activeInHierarchy
 		{
 			get { return active && (parent == null || parent.activeInHierarchy); }
