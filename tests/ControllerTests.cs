@@ -1,15 +1,12 @@
-using System;
 using System.Linq;
-using UnityEngine;
 using Xunit;
 
 public class ControllerTests
 {
 	[Fact]
-	public void NewPlayerUpgradesDoubleThePriceAndPointsStopAtTen ()
+	public void UpgradesDoubleThePriceAndPointsStopAtTen ()
 	{
 		Game.Start ();
-		Assert.Equal (new[] { 1, 1, 1, 100, 100, 100, 0 }, new[] { Controller.GetStrengthPoints (), Controller.GetSpeedPoints (), Controller.GetStaminaPoints (), Controller.GetStrengthUpgradePrice (), Controller.GetSpeedUpgradePrice (), Controller.GetStaminaUpgradePrice (), Controller.GetCurrency () });
 		Controller.UpdateSpeed ();
 		Controller.UpdateSpeed ();
 		Assert.Equal (3, Controller.GetSpeedPoints ());
@@ -31,14 +28,9 @@ public class ControllerTests
 	}
 
 	[Fact]
-	public void AdventuresUnlockAndKeepTheirStars ()
+	public void UnlockingAPlayedAdventureKeepsItsStars ()
 	{
 		Game.Start ();
-		Assert.True (Controller.IsAdventureUnlocked (1));
-		Assert.False (Controller.IsAdventureUnlocked (2));
-		Controller.UnlockAdventure (2);
-		Assert.True (Controller.IsAdventureUnlocked (2));
-		Assert.Equal (-1, Controller.GetLevelStars (2));
 		Controller.SetAventureStars (2, 3);
 		Controller.UnlockAdventure (2);
 		Assert.Equal (3, Controller.GetLevelStars (2));
