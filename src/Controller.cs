@@ -28,9 +28,9 @@ public static class Controller
 	private static string currencyKey = "Mlksdlasksalklk";
 	private static string totalCurrencyKey = "Tkasldasjdasj";
 
-	private static string strengthUpgradePrice = "Spdasl;dsalksadkl";
-	private static string speedUpgradePrice = "St;dsalksadkl";
-	private static string staminaUpgradePrice = "Sm;dsalksadkl";
+	private static string strengthUpgradePriceKey = "Spdasl;dsalksadkl";
+	private static string speedUpgradePriceKey = "St;dsalksadkl";
+	private static string staminaUpgradePriceKey = "Sm;dsalksadkl";
 
 	/// <summary>
 	/// Each upgrade adds this much to the stored stat, and GetPoints divides by it, so changing it
@@ -204,17 +204,17 @@ public static class Controller
 
 	public static int GetStrengthUpgradePrice()
 	{
-		return GetValue (strengthUpgradePrice);
+		return GetValue (strengthUpgradePriceKey);
 	}
 
 	public static int GetSpeedUpgradePrice()
 	{
-		return GetValue (speedUpgradePrice);
+		return GetValue (speedUpgradePriceKey);
 	}
 
 	public static int GetStaminaUpgradePrice()
 	{
-		return GetValue (staminaUpgradePrice);
+		return GetValue (staminaUpgradePriceKey);
 	}
 
 	public static int GetStrengthPoints()
@@ -359,17 +359,17 @@ public static class Controller
 
 	private static void UpdateStrengthUpgradePrice()
 	{
-		DoubleAmount (strengthUpgradePrice, GetStrengthUpgradePrice ());
+		DoubleAmount (strengthUpgradePriceKey, GetStrengthUpgradePrice ());
 	}
 
 	private static void UpdateSpeedUpgradePrice()
 	{
-		DoubleAmount (speedUpgradePrice, GetSpeedUpgradePrice ());
+		DoubleAmount (speedUpgradePriceKey, GetSpeedUpgradePrice ());
 	}
 
 	private static void UpdateStaminaUpgradePrice()
 	{
-		DoubleAmount (staminaUpgradePrice, GetStaminaUpgradePrice ());
+		DoubleAmount (staminaUpgradePriceKey, GetStaminaUpgradePrice ());
 	}
 
 	/// <summary>
