@@ -347,9 +347,9 @@ public static class Controller
 
 	private static bool IsFirstRun()
 	{
-		string key = KTPlayerPrefs.GetString (firstRunKey);
+		string marker = KTPlayerPrefs.GetString (firstRunKey);
 		// Writes the marker on first check, so this returns true only once per install.
-		if (key == null || key.Equals (string.Empty)) {
+		if (marker == null || marker.Equals (string.Empty)) {
 			KTPlayerPrefs.SetString (firstRunKey, "asdlsdkasdsa");
 			return true;
 		} else {
