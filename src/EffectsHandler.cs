@@ -29,8 +29,7 @@ public class EffectsHandler : MonoBehaviour {
 		// Counters start at 0 and the first check only increments, so rain first appears once the
 		// counter reaches 8.
 		if (rain % 8 == 0 && rain > 1) {
-			GameObject val2 = rainEffects[UnityEngine.Random.Range(0,rainEffects.Length)];
-			val2.SetActive (true);
+			rainEffects[UnityEngine.Random.Range(0,rainEffects.Length)].SetActive (true);
 			hasWeather = true;
 			Controller.SetRainCount (0);
 		} else {
